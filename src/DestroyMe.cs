@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class DestroyMe : MonoBehaviour {
+
+	public float time;
+	// Use this for initialization
+	void Start () 
+	{
+		Destroy(gameObject,time);
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+	}
+}

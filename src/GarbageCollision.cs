@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GarbageCollision : MonoBehaviour {
+
+    private void OnCollisionEnter(Collision coll) {
+        if (coll.gameObject.name == "arr(Clone)") {
+            Destroy(coll.gameObject.rigidbody);
+            coll.gameObject.transform.parent = this.gameObject.transform;
+        }
+    }
+}
