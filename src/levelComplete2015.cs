@@ -173,7 +173,7 @@ public class levelComplete2015 : MonoBehaviour {
 			
 			if(faceBookShare.GetScreenRect().Contains(position)){
 				print("this is facebook share in LC");
-				GameConfigs2015.shareNew();
+				gameConfigs.shareNew();
 
 			}
 			

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MenuManager : MonoBehaviour {
+
+	// true while the classic (endless distance) mode is played
+	public static bool classicMode = false;
+}
