@@ -235,6 +235,7 @@ public class GameController : MonoBehaviour {
             Screen.height * 0.7f);
         pauseScreenBg.transform.position = new Vector3(0.16f, 0.15f, 2f);
         pauseScreenBg.enabled = false;
+        blackbg = GameObject.Find("blackbg").guiTexture;
 
         //GUI - CLOSEBUTTON
         closebtn = GameObject.Find("closebtn").guiTexture;
@@ -620,6 +621,10 @@ public class GameController : MonoBehaviour {
 
     //update timer
     private void displayTime() {
+        timer += (int)Time.time - startTime;
+        startTime = (int)Time.time;
+        revtime = time_to_complete - timer;
+        timertext.text = revtime.ToString();
         if (revtime <= 10 && revtime > 0) {
             beepcontrol.obj.startBeepSound();
         }
@@ -656,6 +661,8 @@ public class GameController : MonoBehaviour {
         Color col = blackbg.guiTexture.color;
         col.a = 0.0f;
         blackbg.guiTexture.color = col;
+        Time.timeScale = 1;
+        GameManager.obj.pauseObj.SetActive(false);
         if (mute) {
             AudioListener.volume = 0;
         } else {

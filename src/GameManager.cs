@@ -429,6 +429,7 @@ public class GameManager : MonoBehaviour {
 		{
 			pauseObj.SetActive(true);
 			Time.timeScale = 0;
+			GameController.obj.SendMessage("showPauseScreen");
 		}
 	}
 	private void ButtonEvent()

@@ -37,6 +37,7 @@ public class OnTriggerAnim : MonoBehaviour {
 			charact = lev.transform.FindChild("TChar").gameObject;
 		}
 		ClassicChar = GameObject.Find("apple_shooter_4:polySurface90");
+		currentDiename = CharacterObj.name;
 
 		SetIdlePosName();
 

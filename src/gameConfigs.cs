@@ -22,6 +22,10 @@ public class gameConfigs : MonoBehaviour {
 	void Awake()
 	{
 		mee = this;
+		if(!PlayerPrefs.HasKey(gameEnum.LevelsUnlocked))
+		{
+			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 1);
+		}
 	}
 
 	public void runActions(string page)
