@@ -295,7 +295,7 @@ public class GameController : MonoBehaviour {
         if (currentLevel == 1 && !helprun) {
             Camera.main.transform.LookAt(mainAim.transform);
             //GUI - HELP POPUP
-            helppopup = GameObject.Find("helppopup").guiTexture;
+            helppopup = GameManager.help;
             helppopup.pixelInset = new Rect(0, 0, Screen.width * 0.6f,
             Screen.width * 0.4f);
             helppopup.transform.position = new Vector3(0.19f, 0.16f, 10);
