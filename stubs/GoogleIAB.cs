@@ -8,13 +8,11 @@ using UnityEngine;
 public class GooglePurchase
 {
 	public string productId;
-	public string developerPayload;
 }
 
 public class GoogleSkuInfo
 {
 	public string productId;
-	public string price = "unpaid";
 }
 
 public static class GoogleIABManager
@@ -77,7 +75,7 @@ public static class GoogleIAB
 	{
 		Debug.Log ("billing: purchase " + sku);
 		if (owned.Contains (sku))
-			GoogleIABManager.purchaseSucceeded (new GooglePurchase { productId = sku, developerPayload = developerPayload });
+			GoogleIABManager.purchaseSucceeded (new GooglePurchase { productId = sku });
 		else
 			GoogleIABManager.purchaseFailed ("unpaid: no billing service", 3);
 	}

@@ -95,10 +95,9 @@ namespace UnityEngine
 		List<KeyValuePair<string, string>> leads = new List<KeyValuePair<string, string>> ();
 		string state = "Base Layer.Idle";
 		float inTransition;
+		const float transitionTime = 0.5f;
 
 		// The host's side: no controller assets exist, so the host says which state each bool leads to.
-		public float transitionTime = 0.5f;
-
 		public void Lead (string parameter, string stateName)
 		{
 			leads.Add (new KeyValuePair<string, string> (parameter, stateName));
@@ -149,13 +148,11 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public bool useGravity = true;
-		public float mass = 1;
 		public Vector3 velocity;
 
 		public void AddForce (Vector3 force)
 		{
-			velocity += force * (0.02f / mass);
+			velocity += force * 0.02f;
 		}
 
 		public void AddForce (float x, float y, float z)
@@ -174,15 +171,13 @@ namespace UnityEngine
 		{
 			if (isKinematic)
 				return;
-			if (useGravity)
-				velocity += Physics.gravity * Time.deltaTime;
+			velocity += Physics.gravity * Time.deltaTime;
 			transform.position += velocity * Time.deltaTime;
 		}
 	}
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		public bool isTrigger;
 		// The host's side: the box around the object's position that rays hit.
 		public Vector3 size = Vector3.one;
@@ -225,8 +220,8 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit { distance = float.MaxValue };
 			foreach (GameObject go in Engine.Objects ()) {
-				Collider c = go.collider;
-				if (!go.activeInHierarchy || c == null || !c.enabled)
+				Collider c = go.GetComponent<Collider> ();
+				if (!go.activeInHierarchy || c == null)
 					continue;
 				float d;
 				if (HitBox (ray, go.transform.position, c.size / 2, out d) && d < hitInfo.distance)
@@ -267,7 +262,7 @@ namespace UnityEngine
 		public static Camera main {
 			get {
 				GameObject go = GameObject.FindWithTag ("MainCamera");
-				return go != null ? go.camera : null;
+				return go != null ? go.GetComponent<Camera> () : null;
 			}
 		}
 

@@ -341,12 +341,15 @@ namespace UnityEngine
 		}
 
 		// The host's report that a flying object reached another's collider: OnTriggerEnter when
-		// either collider is a trigger, else OnCollisionEnter, to both objects.
+		// either collider is a trigger, else OnCollisionEnter, to both objects (active ones only).
 		public static void Contact (GameObject a, GameObject b)
 		{
-			bool trigger = (a.collider != null && a.collider.isTrigger) || (b.collider != null && b.collider.isTrigger);
+			if (!a.activeInHierarchy || !b.activeInHierarchy)
+				return;
+			Collider ca = a.GetComponent<Collider> (), cb = b.GetComponent<Collider> ();
+			bool trigger = (ca != null && ca.isTrigger) || (cb != null && cb.isTrigger);
 			foreach (GameObject[] pair in new[] { new[] { a, b }, new[] { b, a } }) {
-				object other = trigger ? (object)pair [1].collider : new Collision (pair [1]);
+				object other = trigger ? (object)pair [1].GetComponent<Collider> () : new Collision (pair [1]);
 				foreach (MonoBehaviour m in pair [0].GetComponents<MonoBehaviour> ())
 					Call (m, trigger ? "OnTriggerEnter" : "OnCollisionEnter", other);
 			}

@@ -194,13 +194,11 @@ namespace UnityEngine
 		}
 
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
-		public Collider collider { get { return GetComponent<Collider> (); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture> (); } }
 		public GUIText guiText { get { return GetComponent<GUIText> (); } }
 		public Animation animation { get { return GetComponent<Animation> (); } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
-		public Camera camera { get { return GetComponent<Camera> (); } }
 	}
 
 	public class Component : Object
@@ -242,13 +240,11 @@ namespace UnityEngine
 		}
 
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-		public Collider collider { get { return gameObject.collider; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 		public GUIText guiText { get { return gameObject.guiText; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
-		public Camera camera { get { return gameObject.camera; } }
 	}
 
 	public class Transform : Component
@@ -314,8 +310,6 @@ namespace UnityEngine
 		{
 			forward = target.position - position;
 		}
-
-		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild (int index)
 		{

@@ -39,7 +39,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		static Vector3 position, lastPosition;
-		static bool pressed, downNext, upNext, down, up;
+		static bool downNext, upNext, down, up;
 		static string typed = "";
 		static Vector2 axis;
 
@@ -57,11 +57,6 @@ namespace UnityEngine
 			return button == 0 && up;
 		}
 
-		public static bool GetMouseButton (int button)
-		{
-			return button == 0 && pressed;
-		}
-
 		public static float GetAxis (string axisName)
 		{
 			return axisName == "Mouse X" ? axis.x : axisName == "Mouse Y" ? axis.y : 0;
@@ -75,13 +70,12 @@ namespace UnityEngine
 
 		public static void PressMouse ()
 		{
-			downNext = pressed = true;
+			downNext = true;
 		}
 
 		public static void ReleaseMouse ()
 		{
 			upNext = true;
-			pressed = false;
 		}
 
 		public static void Type (string text)
@@ -92,7 +86,7 @@ namespace UnityEngine
 		internal static void Reset ()
 		{
 			position = lastPosition = Vector3.zero;
-			pressed = downNext = upNext = down = up = false;
+			downNext = upNext = down = up = false;
 			typed = "";
 		}
 
