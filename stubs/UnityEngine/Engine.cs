@@ -96,11 +96,8 @@ namespace UnityEngine
 				Print ("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
 				return;
 			}
-			foreach (GameObject go in Objects ()) {
-				foreach (Component c in go.components)
-					c.destroyed = true;
-				go.destroyed = true;
-			}
+			foreach (GameObject go in Objects ())
+				DestroyNow (go);
 			objects.Clear ();
 			invokes.Clear ();
 			routines.Clear ();
@@ -115,7 +112,8 @@ namespace UnityEngine
 				loading = false;
 			}
 			foreach (GameObject go in Objects ())
-				Awaken (go);
+				if (go.transform.parent == null)
+					Awaken (go);
 		}
 
 		internal static void RequestScene (string name)
