@@ -215,7 +215,7 @@ namespace UnityEngine
 		static void DestroyNow (Object obj)
 		{
 			GameObject go = obj as GameObject;
-			if (go == null) {
+			if (ReferenceEquals (go, null)) {
 				obj.destroyed = true;
 				((Component)obj).gameObject.components.Remove ((Component)obj);
 				return;
