@@ -75,7 +75,7 @@ public static class Scenes
 		blood.AddComponent<HandleEffect> ();
 		Resources.Register ("BloodEffect", blood);
 		Resources.Register ("BloodFlood", new GameObject ());
-		foreach (string rag in new[] { "TCharRag", "TCharRagSet", "TCharRagState" })
+		foreach (string rag in new[] { "TCharRag", "TCharRagSet", "TCharRagState", "TCharRagB", "TCharRagBState", "TCharRagState_Orange" })
 			Resources.Register (rag, Ragdoll ());
 		Resources.Register ("headApple", Apple ("headApple", 0, 0, 0, null));
 		Resources.Register ("headAppleD", Apple ("headAppleD", 0, 0, 0, null));

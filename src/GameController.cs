@@ -375,7 +375,7 @@ public class GameController : MonoBehaviour {
                 }
 
                 //closing the pause Screen
-                if (closebtn.GetScreenRect().Contains(Input.mousePosition)) {
+                if (closebtn.enabled && closebtn.GetScreenRect().Contains(Input.mousePosition)) {
                     hidePauseScreen();
                 }
 
@@ -598,8 +598,8 @@ public class GameController : MonoBehaviour {
             nextCounter--;
             if (nextCounter <= 0) {
                 
-                arrow.SetActive(true);
-                arrowReady = true;
+                arrow.SetActive(totalArrows > 1);
+                arrowReady = totalArrows > 1;
 
                 releasedArrow = false;
 

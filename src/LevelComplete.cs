@@ -120,7 +120,7 @@ void LoadScore()
 			iTween.MoveTo(homeGui2.gameObject,iTween.Hash("x",0.015,"time",0.1,"delay",0.32,"easetype","spring"));
 		}
 		iTween.MoveTo(runrun3d2Gui.gameObject,iTween.Hash("y",0.28,"time",0.1,"delay",0.4,"easetype","spring"));
-		iTween.FadeTo(boardGui.gameObject,iTween.Hash("alpha",1,"time",0.1,"delay",0.2,"easeInQuad","spring"));
+		iTween.FadeTo(boardGui.gameObject,iTween.Hash("alpha",1,"time",0.1,"delay",0.2,"easetype","spring"));
 		iTween.MoveTo(achGui.gameObject,iTween.Hash("x",0.83,"time",0.1,"delay",0.33,"easetype","spring"));
 		iTween.MoveTo(lidGui.gameObject,iTween.Hash("x",0.92,"time",0.1,"delay",0.33,"easetype","spring"));
 		iTween.MoveTo(moreGui.gameObject,iTween.Hash("x",0.83,"time",0.1,"delay",0.36,"easetype","spring"));

@@ -43,7 +43,7 @@ public class LevelFailed : MonoBehaviour
 
 	void TweenPage ()
 	{
-		iTween.FadeTo (boardGui.gameObject, iTween.Hash ("alpha", 0.5, "time", 0.5, "delay", 0.2, "easeInQuad", "spring"));
+		iTween.FadeTo (boardGui.gameObject, iTween.Hash ("alpha", 0.5, "time", 0.5, "delay", 0.2, "easetype", "spring"));
 		iTween.MoveTo (boardGui.gameObject, iTween.Hash ("y", 0.1, "time", 0.5, "delay", 0.4, "easetype", iTween.EaseType.linear
 		));
 		if(MenuManager.classicMode == false){

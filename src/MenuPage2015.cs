@@ -58,7 +58,7 @@ public class menuPage2015 : MonoBehaviour
 				Invoke ("BoardDown", 7f);
 				CheckLevelLocks ();
 				storePage ();
-				StartCoroutine ("RecalAnim", 1);
+				StartCoroutine ("RecalAnim");
 				gameConfigs.mee.runActions (gameConfigs.MENU_page);
 		}
 
@@ -126,16 +126,16 @@ public class menuPage2015 : MonoBehaviour
 
 		void moveCamToOne ()
 		{
-				iTween.MoveTo (mainCam.gameObject, iTween.Hash ("x", camFirstPos.transform.position.x, "y", camFirstPos.transform.position.y, "z", camFirstPos.transform.position.z, "time", 2f, "delay", 0.01f, "easytype", "linear"));
-				iTween.RotateTo (mainCam.gameObject, iTween.Hash ("x", 0, "y", 96, "z", 0, "time", 1.8f, "delay", 0.01f, "easytype", "linear"));
+				iTween.MoveTo (mainCam.gameObject, iTween.Hash ("x", camFirstPos.transform.position.x, "y", camFirstPos.transform.position.y, "z", camFirstPos.transform.position.z, "time", 2f, "delay", 0.01f, "easetype", "linear"));
+				iTween.RotateTo (mainCam.gameObject, iTween.Hash ("x", 0, "y", 96, "z", 0, "time", 1.8f, "delay", 0.01f, "easetype", "linear"));
 
 		}
 
 		void moveCamToTwo ()
 		{
-				iTween.MoveTo (mainCam.gameObject, iTween.Hash ("x", camSecondPos.transform.position.x, "y", camSecondPos.transform.position.y, "z", camSecondPos.transform.position.z, "time", 2f, "delay", 0.01f, "easytype", iTween.EaseType.punch));
+				iTween.MoveTo (mainCam.gameObject, iTween.Hash ("x", camSecondPos.transform.position.x, "y", camSecondPos.transform.position.y, "z", camSecondPos.transform.position.z, "time", 2f, "delay", 0.01f, "easetype", iTween.EaseType.punch));
 				
-				iTween.RotateTo (mainCam.gameObject, iTween.Hash ("x", 0, "y", 96, "z", 0, "time", 1.5f, "delay", 0.01f, "easytype", "linear"));
+				iTween.RotateTo (mainCam.gameObject, iTween.Hash ("x", 0, "y", 96, "z", 0, "time", 1.5f, "delay", 0.01f, "easetype", "linear"));
 
 
 		}
@@ -149,8 +149,8 @@ public class menuPage2015 : MonoBehaviour
 		void showLevelButtons ()
 		{
 				for (int i = 0; i < 10; i++) {
-						iTween.ScaleTo (Select_Levels [i].gameObject, iTween.Hash ("x", -0.025f, "y", -0.035f, "time", 0.2, "delay", (i+10)/50, "easetype", iTween.EaseType.linear, "isLocal", true));
-						iTween.FadeTo (Select_Levels [i].gameObject, iTween.Hash ("alpha", 0.5, "time", 0.15, "delay", (i+10)/50, "easetype", iTween.EaseType.linear, "isLocal", true));
+						iTween.ScaleTo (Select_Levels [i].gameObject, iTween.Hash ("x", -0.025f, "y", -0.035f, "time", 0.2, "delay", (i+10)/50f, "easetype", iTween.EaseType.linear, "isLocal", true));
+						iTween.FadeTo (Select_Levels [i].gameObject, iTween.Hash ("alpha", 0.5, "time", 0.15, "delay", (i+10)/50f, "easetype", iTween.EaseType.linear, "isLocal", true));
 				}
 		}
 		
@@ -221,7 +221,7 @@ public class menuPage2015 : MonoBehaviour
 				if (playButton.GetScreenRect ().Contains (position)) {
 						print ("this is play button");
 						iTween.MoveTo (selectLevelGameObj.gameObject, iTween.Hash ("y", -0.07, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easytype", "linear"));
+						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
 						moveCamToTwo ();
 						hideMenuBtns ();
 						Invoke ("showLevelButtons", 0.5f);
@@ -236,7 +236,7 @@ public class menuPage2015 : MonoBehaviour
 				if (settingsBtn.GetScreenRect ().Contains (position)) {
 						iTween.MoveTo (settingsGameObj.gameObject, iTween.Hash ("y", 0.003814697, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
 						print ("this is settingsBtn button");
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easytype", "linear"));
+						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
 						moveCamToTwo ();
 						hideMenuBtns ();
 				}
@@ -252,7 +252,7 @@ public class menuPage2015 : MonoBehaviour
 						print ("this is StoreBtn button");
 						iTween.MoveTo (StoreGameObject.gameObject, iTween.Hash ("y", 0.003814697, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
 						print ("this is settingsBtn button");
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easytype", "linear"));
+						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
 						moveCamToTwo ();
 						hideMenuBtns ();
 				}
@@ -268,7 +268,7 @@ public class menuPage2015 : MonoBehaviour
 						CheckLevelLocks ();
 						print ("this is settingsMenu button");
 						iTween.MoveTo (settingsGameObj.gameObject, iTween.Hash ("y", 1.434021, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.4f, "easytype", "linear"));
+						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.4f, "easetype", "linear"));
 						moveCamToOne ();
 						showMenuBtns ();
 				}
@@ -284,7 +284,7 @@ public class menuPage2015 : MonoBehaviour
 						print ("this is selectLevelMenu button");
 						
 						iTween.MoveTo (selectLevelGameObj.gameObject, iTween.Hash ("y", 1.434021, "time", 0.15, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.01f, "easytype", "linear"));
+						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
 						moveCamToOne ();
 						showMenuBtns ();
 						for (int i = 0; i < 10; i++) {
@@ -297,7 +297,7 @@ public class menuPage2015 : MonoBehaviour
 						print ("this is storeMenu button");
 								
 						iTween.MoveTo (StoreGameObject.gameObject, iTween.Hash ("y", 1.434021, "time", 0.15, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.01f, "easytype", "linear"));
+						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
 						moveCamToOne ();
 						showMenuBtns ();
 
@@ -382,7 +382,7 @@ public class menuPage2015 : MonoBehaviour
 				yield return new WaitForSeconds (3f);
 				MenuButtonsAnim ();
 				yield return new WaitForSeconds (1f);
-				StartCoroutine ("RecalAnim", 0.1f);
+				StartCoroutine ("RecalAnim");
 		}
 
 		void MenuButtonsAnim ()

@@ -176,7 +176,7 @@ public class OnTriggerAnim : MonoBehaviour {
 				
 			}
 			
-			if(charact.tag=="CharOrange")
+			else if(charact.tag=="CharOrange")
 			{
 				if(CharacterObj.animation.clip.name =="IdleState")
 				{

@@ -199,8 +199,7 @@ public class levelComplete2015 : MonoBehaviour {
 	
 	// LoadLevel
 	private void LoadLevel(int levelNo) {
-		MenuManager.classicMode=false;
 		PlayerPrefs.SetInt("Level",levelNo);
-		Application.LoadLevel("NewGame");
+		Application.LoadLevel(MenuManager.classicMode ? "classicmode" : "NewGame");
 	}
 }

@@ -80,6 +80,11 @@ public class GameTests
 			Assert.True (p.Printed ("ad: LEVELFAIL_page"));
 			Assert.DoesNotContain (Engine.output, line => line.Contains ("Exception"));
 		}
+		using (Play p = new Play ("NewGame", 2)) {
+			p ["Level2"].transform.FindChild ("TChar").tag = "TcharBlue";
+			p.Shoot ().Do ("hit apple_shooter_4:joint4");
+			Assert.Equal (1, p.Count ("Char is Loadong is Here"));
+		}
 	}
 
 	[Fact]
@@ -89,7 +94,9 @@ public class GameTests
 			for (int i = 0; i < 3; i++)
 				p.Shoot ().Do ("wait 3");
 			Assert.False (p.Printed ("sound: levelfail"));
-			p.Shoot ().Do ("wait 3");
+			p.Shoot ().Do ("wait 0.6", "down 600 300", "wait 0.1", "up 600 300").Shoot ();
+			p.Do ("wait 3");
+			Assert.Equal (4, p.Count ("sound: bowrelease"));
 			Assert.True (p.Printed ("sound: levelfail"));
 			p.Do ("wait 2");
 			Assert.True (p ["levelFail"].activeSelf);

@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -377,11 +376,9 @@ namespace UnityEngine
 			return new Coroutine ();
 		}
 
-		public Coroutine StartCoroutine (string methodName, object value = null)
+		public Coroutine StartCoroutine (string methodName)
 		{
-			MethodInfo m = Engine.FindMethod (GetType (), methodName);
-			object[] args = m.GetParameters ().Length == 0 ? null : new object[] { value };
-			return StartCoroutine ((IEnumerator)m.Invoke (this, args));
+			return StartCoroutine ((IEnumerator)Engine.FindMethod (GetType (), methodName).Invoke (this, null));
 		}
 	}
 }
