@@ -10,6 +10,10 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine ()) != null)
 			if (line.Trim () != "")
-				Game.Do (line);
+				try {
+					Game.Do (line);
+				} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
+					Console.WriteLine ("not a command: " + line);
+				}
 	}
 }
