@@ -39,7 +39,7 @@ public class AppleManager : MonoBehaviour {
 				apple[i].rigidbody.isKinematic = false;
 
 				apple[i].rigidbody.AddForce(1f,1f,1f);
-				apple[i].gameObject.transform.parent = GameObject.Find("appleHold").transform;
+				apple[i].transform.parent = GameObject.Find("appleHold").transform;
 				if(apple[i].GetComponent<Animator>())
 				{
 					apple[i].GetComponent<Animator>().enabled = false;

@@ -309,7 +309,7 @@ public class GameManager : MonoBehaviour {
 		if (apple)
 		{
 			apple.GetComponent<Rigidbody>().isKinematic = false;
-			apple.gameObject.SetActive(false);
+			apple.SetActive(false);
 		}
 	}
 	

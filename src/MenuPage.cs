@@ -37,15 +37,15 @@ public class MenuPage : MonoBehaviour {
     void menutween() {
         showedtimes++;
 
-        iTween.MoveTo(title.gameObject, iTween.Hash("x", 11.89121, "time", 0.1, "delay", 0.1));
-        iTween.MoveTo(start.gameObject, iTween.Hash("x", 25.4353, "time", 0.1, "delay", 0.12));
-        iTween.MoveTo(classicmode.gameObject, iTween.Hash("x", 20.34493, "time", 0.1, "delay", 0.13));
-        iTween.MoveTo(achiv.gameObject, iTween.Hash("x", 12.14371, "time", 0.1, "delay", 0.3));
-        iTween.MoveTo(lb.gameObject, iTween.Hash("x", 17.61899, "time", 0.1, "delay", 0.31));
-        iTween.MoveTo(mg.gameObject, iTween.Hash("x", 23.15742, "time", 0.1, "delay", 0.32));
-        iTween.MoveTo(store.gameObject, iTween.Hash("x", 28.86703, "time", 0.1, "delay", 0.33));
-        iTween.MoveTo(apple.gameObject, iTween.Hash("y", 14.79378, "time", 0.1, "delay", 0.7));
-        iTween.MoveTo(arrow.gameObject, iTween.Hash("x", -2.671202, "y", 16.015130, "time", 0.1, "delay", 0.7, "onComplete", "effectfun", "onCompleteTarget", this.gameObject));
+        iTween.MoveTo(title, iTween.Hash("x", 11.89121, "time", 0.1, "delay", 0.1));
+        iTween.MoveTo(start, iTween.Hash("x", 25.4353, "time", 0.1, "delay", 0.12));
+        iTween.MoveTo(classicmode, iTween.Hash("x", 20.34493, "time", 0.1, "delay", 0.13));
+        iTween.MoveTo(achiv, iTween.Hash("x", 12.14371, "time", 0.1, "delay", 0.3));
+        iTween.MoveTo(lb, iTween.Hash("x", 17.61899, "time", 0.1, "delay", 0.31));
+        iTween.MoveTo(mg, iTween.Hash("x", 23.15742, "time", 0.1, "delay", 0.32));
+        iTween.MoveTo(store, iTween.Hash("x", 28.86703, "time", 0.1, "delay", 0.33));
+        iTween.MoveTo(apple, iTween.Hash("y", 14.79378, "time", 0.1, "delay", 0.7));
+        iTween.MoveTo(arrow, iTween.Hash("x", -2.671202, "y", 16.015130, "time", 0.1, "delay", 0.7, "onComplete", "effectfun", "onCompleteTarget", this.gameObject));
         Invoke("MenuAds", 0.6f);
     }
     void MenuAds()

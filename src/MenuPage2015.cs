@@ -78,7 +78,7 @@ public class menuPage2015 : MonoBehaviour
 		void BoardDown ()
 		{
 				Board_3D.renderer.enabled = true;
-				iTween.MoveTo (Board_3D.gameObject, iTween.Hash ("y", 85.84686, "time", 0.8, "delay", 0, "easetype", iTween.EaseType.easeOutElastic));
+				iTween.MoveTo (Board_3D, iTween.Hash ("y", 85.84686, "time", 0.8, "delay", 0, "easetype", iTween.EaseType.easeOutElastic));
 		}
 	
 		void visibleMenuBtns ()
@@ -126,16 +126,16 @@ public class menuPage2015 : MonoBehaviour
 
 		void moveCamToOne ()
 		{
-				iTween.MoveTo (mainCam.gameObject, iTween.Hash ("x", camFirstPos.transform.position.x, "y", camFirstPos.transform.position.y, "z", camFirstPos.transform.position.z, "time", 2f, "delay", 0.01f, "easetype", "linear"));
-				iTween.RotateTo (mainCam.gameObject, iTween.Hash ("x", 0, "y", 96, "z", 0, "time", 1.8f, "delay", 0.01f, "easetype", "linear"));
+				iTween.MoveTo (mainCam, iTween.Hash ("x", camFirstPos.transform.position.x, "y", camFirstPos.transform.position.y, "z", camFirstPos.transform.position.z, "time", 2f, "delay", 0.01f, "easetype", "linear"));
+				iTween.RotateTo (mainCam, iTween.Hash ("x", 0, "y", 96, "z", 0, "time", 1.8f, "delay", 0.01f, "easetype", "linear"));
 
 		}
 
 		void moveCamToTwo ()
 		{
-				iTween.MoveTo (mainCam.gameObject, iTween.Hash ("x", camSecondPos.transform.position.x, "y", camSecondPos.transform.position.y, "z", camSecondPos.transform.position.z, "time", 2f, "delay", 0.01f, "easetype", iTween.EaseType.punch));
+				iTween.MoveTo (mainCam, iTween.Hash ("x", camSecondPos.transform.position.x, "y", camSecondPos.transform.position.y, "z", camSecondPos.transform.position.z, "time", 2f, "delay", 0.01f, "easetype", iTween.EaseType.punch));
 				
-				iTween.RotateTo (mainCam.gameObject, iTween.Hash ("x", 0, "y", 96, "z", 0, "time", 1.5f, "delay", 0.01f, "easetype", "linear"));
+				iTween.RotateTo (mainCam, iTween.Hash ("x", 0, "y", 96, "z", 0, "time", 1.5f, "delay", 0.01f, "easetype", "linear"));
 
 
 		}
@@ -220,8 +220,8 @@ public class menuPage2015 : MonoBehaviour
 
 				if (playButton.GetScreenRect ().Contains (position)) {
 						print ("this is play button");
-						iTween.MoveTo (selectLevelGameObj.gameObject, iTween.Hash ("y", -0.07, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
+						iTween.MoveTo (selectLevelGameObj, iTween.Hash ("y", -0.07, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
+						iTween.MoveTo (heroMenu, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
 						moveCamToTwo ();
 						hideMenuBtns ();
 						Invoke ("showLevelButtons", 0.5f);
@@ -234,9 +234,9 @@ public class menuPage2015 : MonoBehaviour
 						Application.LoadLevel ("classicmode");
 				}
 				if (settingsBtn.GetScreenRect ().Contains (position)) {
-						iTween.MoveTo (settingsGameObj.gameObject, iTween.Hash ("y", 0.003814697, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
+						iTween.MoveTo (settingsGameObj, iTween.Hash ("y", 0.003814697, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
 						print ("this is settingsBtn button");
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
+						iTween.MoveTo (heroMenu, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
 						moveCamToTwo ();
 						hideMenuBtns ();
 				}
@@ -250,9 +250,9 @@ public class menuPage2015 : MonoBehaviour
 				}
 				if (StoreBtn.GetScreenRect ().Contains (position)) {
 						print ("this is StoreBtn button");
-						iTween.MoveTo (StoreGameObject.gameObject, iTween.Hash ("y", 0.003814697, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
+						iTween.MoveTo (StoreGameObject, iTween.Hash ("y", 0.003814697, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
 						print ("this is settingsBtn button");
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
+						iTween.MoveTo (heroMenu, iTween.Hash ("x", heroSecondPos.transform.position.x, "y", heroSecondPos.transform.position.y, "z", heroSecondPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
 						moveCamToTwo ();
 						hideMenuBtns ();
 				}
@@ -267,8 +267,8 @@ public class menuPage2015 : MonoBehaviour
 				if (settingsMenu.GetScreenRect ().Contains (position)) {
 						CheckLevelLocks ();
 						print ("this is settingsMenu button");
-						iTween.MoveTo (settingsGameObj.gameObject, iTween.Hash ("y", 1.434021, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.4f, "easetype", "linear"));
+						iTween.MoveTo (settingsGameObj, iTween.Hash ("y", 1.434021, "time", 0.5, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
+						iTween.MoveTo (heroMenu, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.4f, "easetype", "linear"));
 						moveCamToOne ();
 						showMenuBtns ();
 				}
@@ -283,8 +283,8 @@ public class menuPage2015 : MonoBehaviour
 				if (selectLevelMenu.GetScreenRect ().Contains (position)) {
 						print ("this is selectLevelMenu button");
 						
-						iTween.MoveTo (selectLevelGameObj.gameObject, iTween.Hash ("y", 1.434021, "time", 0.15, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
+						iTween.MoveTo (selectLevelGameObj, iTween.Hash ("y", 1.434021, "time", 0.15, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
+						iTween.MoveTo (heroMenu, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
 						moveCamToOne ();
 						showMenuBtns ();
 						for (int i = 0; i < 10; i++) {
@@ -296,8 +296,8 @@ public class menuPage2015 : MonoBehaviour
 				if (storeMenu.GetScreenRect ().Contains (position)) {
 						print ("this is storeMenu button");
 								
-						iTween.MoveTo (StoreGameObject.gameObject, iTween.Hash ("y", 1.434021, "time", 0.15, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
-						iTween.MoveTo (heroMenu.gameObject, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
+						iTween.MoveTo (StoreGameObject, iTween.Hash ("y", 1.434021, "time", 0.15, "delay", 0.0f, "easetype", "easeInQuad", "isLocal", true));
+						iTween.MoveTo (heroMenu, iTween.Hash ("x", heroFirstPos.transform.position.x, "y", heroFirstPos.transform.position.y, "z", heroFirstPos.transform.position.z, "time", 1f, "delay", 0.01f, "easetype", "linear"));
 						moveCamToOne ();
 						showMenuBtns ();
 

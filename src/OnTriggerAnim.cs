@@ -88,7 +88,7 @@ public class OnTriggerAnim : MonoBehaviour {
 		{
 
 			bloodEffect = Instantiate(Resources.Load("BloodEffect"),coll.transform.position,coll.transform.rotation)as GameObject;
-			GameObject MainCam = GameObject.Find("Main Camera").gameObject;
+			GameObject MainCam = GameObject.Find("Main Camera");
 			MainCam.audio.Stop();
 
 
@@ -110,7 +110,7 @@ public class OnTriggerAnim : MonoBehaviour {
 			 shootArrow =Instantiate(Resources.Load("arrMe")as GameObject) as GameObject;
 			 shootArrow.rigidbody.isKinematic=false;
 			shootArrow.transform.position=(coll.transform.position);
-			 shootArrow.gameObject.transform.parent=transform;
+			 shootArrow.transform.parent=transform;
 			 shootArrow.transform.rotation=(coll.transform.rotation);
 
 			Debug.Log("Hittttttttttttttttt");
@@ -140,9 +140,9 @@ public class OnTriggerAnim : MonoBehaviour {
 		else
 			lev = GameObject.Find("Level1");
 
-		if((lev.gameObject.transform.FindChild("TChar")!=null) && PlayerPrefs.GetInt("Level") < 11)
+		if((lev.transform.FindChild("TChar")!=null) && PlayerPrefs.GetInt("Level") < 11)
 		{
-			charact = lev.gameObject.transform.FindChild(currentDiename).gameObject;
+			charact = lev.transform.FindChild(currentDiename).gameObject;
 
 			charact = CharacterObj;
 		}
@@ -163,14 +163,14 @@ public class OnTriggerAnim : MonoBehaviour {
 
 					GameObject b = Instantiate(Resources.Load("TCharRagBState"),charact.transform.position,charact.transform.rotation)as GameObject;
 					
-					b.gameObject.name ="TCharRag(Clone)";
+					b.name ="TCharRag(Clone)";
 					print("Char is Loadong is Here");
 				}
 				else
 				{
 					GameObject b = Instantiate(Resources.Load("TCharRagB"),charact.transform.position,charact.transform.rotation)as GameObject;
 					
-					b.gameObject.name ="TCharRag(Clone)";
+					b.name ="TCharRag(Clone)";
 					print("Char is Loadong is Here");
 				}
 				
@@ -182,7 +182,7 @@ public class OnTriggerAnim : MonoBehaviour {
 				{
 					GameObject b = Instantiate(Resources.Load("TCharRagState_Orange"),charact.transform.position,charact.transform.rotation)as GameObject;
 
-					b.gameObject.name ="TCharRag(Clone)";
+					b.name ="TCharRag(Clone)";
 					print("Char is Loadong is Here");
 				}
 				
@@ -195,7 +195,7 @@ public class OnTriggerAnim : MonoBehaviour {
 					
 					GameObject c= Instantiate(Resources.Load("TCharRagSet"),charact.transform.position,charact.transform.rotation)as GameObject;
 					
-					c.gameObject.name ="TCharRag(Clone)";
+					c.name ="TCharRag(Clone)";
 					print("Char is Loadong is Here");
 				}
 
@@ -203,7 +203,7 @@ public class OnTriggerAnim : MonoBehaviour {
 				{
 					
 					GameObject c = Instantiate(Resources.Load("TCharRagState"),charact.transform.position,charact.transform.rotation)as GameObject;
-					c.gameObject.name ="TCharRag(Clone)";
+					c.name ="TCharRag(Clone)";
 					print("Char is Loadong is Here");
 					if(Application.loadedLevelName == "classicmode")
 					{
@@ -211,7 +211,7 @@ public class OnTriggerAnim : MonoBehaviour {
 						{
 							GameObject G = GameObject.Find("/TCharRag(Clone)/Camera1");
 							
-							G.gameObject.SetActive(false);
+							G.SetActive(false);
 						}
 					}
 					
@@ -340,12 +340,12 @@ public class OnTriggerAnim : MonoBehaviour {
 			arrw.transform.position=(coll.transform.position);
 			
 			arrw.transform.rotation=coll.transform.rotation;
-			arrw.gameObject.transform.parent = parent.transform;
+			arrw.transform.parent = parent.transform;
 			
 			
 			GameObject blood = Instantiate(Resources.Load("BloodFlood"),coll.transform.position,coll.transform.rotation)as GameObject;
 			bloodEffect.transform.parent = arrw.transform;
-			blood.gameObject.transform.parent = arrw.transform;
+			blood.transform.parent = arrw.transform;
 			
 			AudioSource.PlayClipAtPoint(Resources.Load("LEVELFAIL") as AudioClip, GameObject.FindWithTag ("MainCamera").transform.position);
 			GameObject.Find("GameManager").SendMessage("SecondSoundLevelFail");

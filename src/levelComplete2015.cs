@@ -52,7 +52,7 @@ public class levelComplete2015 : MonoBehaviour {
 		scoreTxt.fontSize = Screen.width/45;
 		totalScoreTxt.fontSize = Screen.width/45;
 		
-		iTween.MoveTo(levelCompleteGameObj.gameObject,iTween.Hash("y", 100.0076f, "time", 0.7, "delay",0 ,"easetype", "easeInQuad", "isLocal", true));
+		iTween.MoveTo(levelCompleteGameObj,iTween.Hash("y", 100.0076f, "time", 0.7, "delay",0 ,"easetype", "easeInQuad", "isLocal", true));
 		iTween.FadeTo(shadow.gameObject,iTween.Hash("alpha", .45f, "time", .6f, "delay",.5f ,"easetype", iTween.EaseType.linear));
 		
 		if(starsAchieved == 1){

@@ -104,7 +104,6 @@ namespace UnityEngine
 			Engine.AddToScene (this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return (Transform)components [0]; } }
 		public bool activeSelf { get { return activeSelf_; } }
 
