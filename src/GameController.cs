@@ -84,7 +84,7 @@ public class GameController : MonoBehaviour {
         //reference to scripts
         sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
         bgs = GameObject.Find("soundbg").GetComponent<soundcontrollerBG>();
-        pos = LookAts.transform.position;
+        pos = LookAts.position;
 
         //initialization and assignment of starting elements
         bonusscore = 0;
@@ -431,7 +431,7 @@ public class GameController : MonoBehaviour {
                     count = 1;
                 }
                 if (firstPressPos.x >= checkPressPos.x + 5 && Input.GetAxis("Mouse X") > 0.1f) {
-                    LookAts.transform.position = LookAts.transform.position * 1.2f;
+                    LookAts.position = LookAts.position * 1.2f;
                 }
 
                 if (firstPressPos.x <= checkPressPos.x - 5 && Input.GetAxis("Mouse X") < -0.1f) {
@@ -454,12 +454,12 @@ public class GameController : MonoBehaviour {
     }
 
     private void RestrictBound() {
-        if (LookAts.transform.position.z > pos.z + 20) {
-            LookAts.transform.position = new Vector3(pos.x,LookAts.transform.position.y, pos.z + 20);
+        if (LookAts.position.z > pos.z + 20) {
+            LookAts.position = new Vector3(pos.x,LookAts.position.y, pos.z + 20);
         }
 
-        if (LookAts.transform.position.z < pos.z - 20) {
-            LookAts.transform.position = new Vector3(pos.x,LookAts.transform.position.y, pos.z - 20);
+        if (LookAts.position.z < pos.z - 20) {
+            LookAts.position = new Vector3(pos.x,LookAts.position.y, pos.z - 20);
         }
     }
     
@@ -644,9 +644,9 @@ public class GameController : MonoBehaviour {
         resetbtn.enabled = true;
         moregamesbtn.enabled = true;
         closebtn.enabled = true;
-        Color col = blackbg.guiTexture.color;
+        Color col = blackbg.color;
         col.a = 0.5f;
-        blackbg.guiTexture.color = col;
+        blackbg.color = col;
     }
 
     private void hidePauseScreen() {
@@ -658,9 +658,9 @@ public class GameController : MonoBehaviour {
         resetbtn.enabled = false;
         moregamesbtn.enabled = false;
         closebtn.enabled = false;
-        Color col = blackbg.guiTexture.color;
+        Color col = blackbg.color;
         col.a = 0.0f;
-        blackbg.guiTexture.color = col;
+        blackbg.color = col;
         Time.timeScale = 1;
         GameManager.obj.pauseObj.SetActive(false);
         if (mute) {

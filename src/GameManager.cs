@@ -135,7 +135,7 @@ public class GameManager : MonoBehaviour {
 	{
 		if (Is_GameStart == false) {
 			pauseGui.gameObject.SetActive(false);
-			ArrowBar.guiTexture.enabled = false;
+			ArrowBar.enabled = false;
 			ArrowText.transform.position = new Vector3(1000,1000,1000);
 		}
 		else {
@@ -143,7 +143,7 @@ public class GameManager : MonoBehaviour {
 			pauseGui=GameObject.Find("PauseButton").guiTexture;
 			pauseGui.pixelInset=new Rect(0,0, Screen.width * 0.05f, Screen.width* 0.05f);
 			pauseGui.transform.position = new Vector3(0.94f,0.9f,0);
-			ArrowBar.guiTexture.enabled = true;
+			ArrowBar.enabled = true;
 			ArrowText.transform.position = ArrowTextPos;
 			print("Game Started");
 		}

@@ -68,9 +68,9 @@ public class menuPage2015 : MonoBehaviour
 				print ("J :" + jj);
 				for (int i=1; i<10; i++) {
 						if (i < jj) {
-								Select_Levels[i].gameObject.guiTexture.texture = UnLock_Levels[i];
+								Select_Levels[i].texture = UnLock_Levels[i];
 						} else {
-								Select_Levels[i].gameObject.guiTexture.texture = Lock_Levels[i];
+								Select_Levels[i].texture = Lock_Levels[i];
 						}
 				}
 		}

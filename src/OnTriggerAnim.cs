@@ -239,13 +239,13 @@ public class OnTriggerAnim : MonoBehaviour {
 		Destroy(charact);
 	
 
-		if(GameObject.Find(gameObject.transform.gameObject.name)!=null)
+		if(GameObject.Find(gameObject.name)!=null)
 		{
 			Debug.Log(GameObject.Find("TCharRag(Clone)"));
 
 			GameObject parent = null;
-			Debug.Log(gameObject.transform.gameObject.name);
-			switch(gameObject.transform.gameObject.name)
+			Debug.Log(gameObject.name);
+			switch(gameObject.name)
 			{
 				
 			case "apple_shooter_4:joint2" :
