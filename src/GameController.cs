@@ -497,7 +497,7 @@ public class GameController : MonoBehaviour {
                         Vector3 dir = targetObject.transform.position - arrow.transform.position;
                         dir.Normalize();
 
-                        shootArrow = Instantiate(Resources.Load("arr") as GameObject) as GameObject;
+                        shootArrow = Instantiate(Resources.Load("arr")) as GameObject;
                         Invoke("CheckLevelFail", 2.5f);
 
                         shootArrow.rigidbody.isKinematic = false;

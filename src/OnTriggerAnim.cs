@@ -102,12 +102,11 @@ public class OnTriggerAnim : MonoBehaviour {
 			Debug.Log(PlayerPrefs.GetInt("Level"));
 		 
 			Destroy(coll.gameObject);
-			Transform colliderNew=  coll.gameObject.transform;
 
 			 playShot=true;
 		
 
-			 shootArrow =Instantiate(Resources.Load("arrMe")as GameObject) as GameObject;
+			 shootArrow =Instantiate(Resources.Load("arrMe")) as GameObject;
 			 shootArrow.rigidbody.isKinematic=false;
 			shootArrow.transform.position=(coll.transform.position);
 			 shootArrow.transform.parent=transform;
@@ -218,7 +217,7 @@ public class OnTriggerAnim : MonoBehaviour {
 				}
 				else
 				{
-					GameObject c = Instantiate(Resources.Load("TCharRag"),charact.transform.position,charact.transform.rotation)as GameObject;
+					Instantiate(Resources.Load("TCharRag"),charact.transform.position,charact.transform.rotation);
 					print("Char is Loadong is Here");
 					if(Application.loadedLevelName == "classicmode")
 					{
@@ -333,7 +332,7 @@ public class OnTriggerAnim : MonoBehaviour {
 		
 
 
-			GameObject arrw = Instantiate(Resources.Load("arrMe")as GameObject )as GameObject;
+			GameObject arrw = Instantiate(Resources.Load("arrMe"))as GameObject;
 			ChangeCamPos();
 			Debug.Log(arrw.tag);
 			arrw.rigidbody.isKinematic = true;
@@ -372,7 +371,6 @@ public class OnTriggerAnim : MonoBehaviour {
 	IEnumerator Reset()
 	{
 		PlayerPrefs.SetInt("currentLevel",1);
-		PlayerPrefs.GetInt("currentLevel");
 		yield return new WaitForSeconds(4.0f);
 		playShot =true;
 		
