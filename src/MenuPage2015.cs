@@ -64,10 +64,10 @@ public class menuPage2015 : MonoBehaviour
 
 		void CheckLevelLocks ()
 		{
-				int jj = PlayerPrefs.GetInt (gameEnum.LevelsUnlocked);
-				print ("J :" + jj);
+				int levelsUnlocked = PlayerPrefs.GetInt (gameEnum.LevelsUnlocked);
+				print ("J :" + levelsUnlocked);
 				for (int i=1; i<10; i++) {
-						if (i < jj) {
+						if (i < levelsUnlocked) {
 								Select_Levels[i].texture = UnLock_Levels[i];
 						} else {
 								Select_Levels[i].texture = Lock_Levels[i];
@@ -141,9 +141,9 @@ public class menuPage2015 : MonoBehaviour
 		}
 
 
-		void GuiTextureSizer (GUITexture unknowTetureName)
+		void GuiTextureSizer (GUITexture guitextureName)
 		{
-				unknowTetureName.pixelInset = new Rect (0, 0, Screen.width * (unknowTetureName.texture.width / GUIPageWidth), Screen.height * (unknowTetureName.texture.height / GUIPageHeight));
+				guitextureName.pixelInset = new Rect (0, 0, Screen.width * (guitextureName.texture.width / GUIPageWidth), Screen.height * (guitextureName.texture.height / GUIPageHeight));
 		}
 
 		void showLevelButtons ()

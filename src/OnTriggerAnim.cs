@@ -8,7 +8,7 @@ public class OnTriggerAnim : MonoBehaviour {
 	Vector3 headApplePos;
 	GameObject headApp;
 	bool animating;
-	Animation a;
+	Animation charAnim;
 	GameObject lev;
 	GameObject charact;
 	string idlePosName;
@@ -29,7 +29,7 @@ public class OnTriggerAnim : MonoBehaviour {
 	void Start () 
 	{
 
-		a = GameObject.Find("TChar").animation;
+		charAnim = GameObject.Find("TChar").animation;
 		lev = GameObject.Find("Level"+PlayerPrefs.GetInt("Level").ToString());
 
 		if(lev != null && MenuManager.classicMode)
@@ -208,9 +208,9 @@ public class OnTriggerAnim : MonoBehaviour {
 					{
 						if(GameObject.Find("/TCharRag(Clone)/Camera1"))
 						{
-							GameObject G = GameObject.Find("/TCharRag(Clone)/Camera1");
+							GameObject ragCamera = GameObject.Find("/TCharRag(Clone)/Camera1");
 							
-							G.SetActive(false);
+							ragCamera.SetActive(false);
 						}
 					}
 					
@@ -362,10 +362,10 @@ public class OnTriggerAnim : MonoBehaviour {
 		Camera MainCam = Camera.main;
 		if(GameObject.Find("/TCharRag(Clone)/Camera1"))
 		{
-			GameObject G = GameObject.Find("/TCharRag(Clone)/Camera1");
+			GameObject ragCamera = GameObject.Find("/TCharRag(Clone)/Camera1");
 			
-			G.transform.position = MainCam.transform.position;
-			G.transform.rotation = MainCam.transform.rotation;
+			ragCamera.transform.position = MainCam.transform.position;
+			ragCamera.transform.rotation = MainCam.transform.rotation;
 		}
 	}
 	IEnumerator Reset()
