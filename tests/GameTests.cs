@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 to 13, 17, 18 and 20: playing a level in NewGame and classicmode.
+// Playing a level in NewGame and classicmode.
 public class GameTests
 {
 	static bool Playing (Play p, int level, string clip)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 7: the main menu, its panels, and the older 3D menu.
+// The main menu, its panels, and the older 3D menu.
 public class MenuTests
 {
 	const string NoAds = "com.integer.appleshooter2015.noads";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 14 to 16: the level fail page and the two level complete pages, and the unlocking they rest on.
+// The level fail page and the two level complete pages, and the unlocking they rest on.
 public class PageTests
 {
 	static Play Failed (int level)

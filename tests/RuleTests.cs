@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 19, StatusCheck's level rules, and job 21, the small parts the levels use.
+// StatusCheck's level rules and the small parts the levels use.
 public class RuleTests
 {
 	[Fact]
